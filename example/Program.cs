@@ -7,13 +7,17 @@ using UnityEngine.SceneManagement;
 
 string Scene() => SceneManager.loaded < 0 ? "none" : SceneManager.loaded.ToString();
 string Clicks(MonoBehaviour strip) => "clicks " + strip.GetComponent<AudioSource>().plays;
-string Slot(MonoBehaviour strip) => $"x {strip.transform.position.x:0}, y {strip.transform.position.y:0}";
+string Slot(MonoBehaviour strip) => $"x {(int)MathF.Round(strip.transform.position.x)}, y {strip.transform.position.y:0}";
 string Shot(Rigidbody shot) => $"velocity ({shot.velocity.x:0}, {shot.velocity.y:0}), "
     + (GameObject.scene.Contains(shot.gameObject) ? "shot still flying" : "shot destroyed");
 
 var td = Host.Menu<TD>();
 Host.Drag(td, -800);
-Console.WriteLine($"1 TD drag: grabbed at y 300, released at -800 -> {Slot(td)}; {Host.Shown()}");
+Console.Write($"1 TD drag: grabbed at y 300, released at -800 -> {Slot(td)}; {Host.Shown()}; ");
+Host.Drag(td, 400);
+Console.Write($"released at 400 -> {Slot(td)}; ");
+Host.Drag(td, -1700);
+Console.WriteLine($"released at -1700 -> {Slot(td)}; {Host.Shown()}");
 
 td = Host.Menu<TD>();
 td.dianji(2);

@@ -127,14 +127,15 @@ public class TD : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandle
     {
         float mubiao;
         Vector3 wei = rt.position;
-        // Abs means a strip dragged right past zero snaps as if dragged left by the same amount.
+        // A release past either end counts as a release on the end slot.
+        wei.x = Mathf.Clamp(wei.x, -juli * 2, 0);
         mubiao = Mathf.FloorToInt(Mathf.Abs(wei.x) / juli);
         if (mubiao < 2)
         {
             // This rounds to the nearest slot below index 2. With juli 540 and x = -800, the floor
             // gives 1, the remainder 260 is under 270, and the strip stays on slot 1. Once the
             // floor reaches 2 it is never raised, so the index stays within 0 to 2.
-            if (Mathf.Abs(rt.position.x) % juli > juli / 2)
+            if (Mathf.Abs(wei.x) % juli > juli / 2)
             {
                 mubiao = mubiao + 1;
             }

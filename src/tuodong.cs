@@ -116,12 +116,13 @@ public class tuodong : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragH
     {
         float mubiao;
         Vector3 wei = rt.position;
+        wei.x = Mathf.Clamp(wei.x, -1120, 0);
         // The slots sit at x = 0, -560 and -1120. For x = -900 the floor gives 1, and the
         // remainder 340 is over 280, so the strip snaps to slot 2.
         mubiao = Mathf.FloorToInt(Mathf.Abs(wei.x) / 560);
         if (mubiao<2)
         {
-            if (Mathf.Abs(rt.position.x) % 560 > 280)
+            if (Mathf.Abs(wei.x) % 560 > 280)
             {
                 mubiao = mubiao + 1;
             }

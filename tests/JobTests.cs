@@ -30,6 +30,19 @@ public class JobTests
         Assert.Equal("moshi2bg san2, cards 0.7/1/0.7", Host.Shown());
     }
 
+    // A release past either end snaps to the end slot.
+    [Fact]
+    public void TdReleasePastEitherEnd()
+    {
+        var td = Host.Menu<TD>();
+        Host.Drag(td, 400);
+        Assert.Equal(0, td.transform.position.x, 1);
+        Assert.Equal("moshi1bg san1, cards 1/0.7/0.7", Host.Shown());
+        Host.Drag(td, -1700);
+        Assert.Equal(-1080, td.transform.position.x, 1);
+        Assert.Equal("moshi3bg san3, cards 0.7/0.7/1", Host.Shown());
+    }
+
     [Fact]
     public void Job2_TdTapCentresCardThenLoadsItsScene()
     {
@@ -58,6 +71,18 @@ public class JobTests
     {
         var tuo = Host.Menu<tuodong>();
         Host.Drag(tuo, -900);
+        Assert.Equal(-1120, tuo.transform.position.x, 1);
+        Assert.Equal("moshi3bg san3, cards 0.7/0.7/1", Host.Shown());
+    }
+
+    [Fact]
+    public void TuodongReleasePastEitherEnd()
+    {
+        var tuo = Host.Menu<tuodong>();
+        Host.Drag(tuo, 400);
+        Assert.Equal(0, tuo.transform.position.x, 1);
+        Assert.Equal("moshi1bg san1, cards 1/0.7/0.7", Host.Shown());
+        Host.Drag(tuo, -1700);
         Assert.Equal(-1120, tuo.transform.position.x, 1);
         Assert.Equal("moshi3bg san3, cards 0.7/0.7/1", Host.Shown());
     }
