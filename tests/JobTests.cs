@@ -2,6 +2,7 @@
 // the jobs rest on. The stand-in's state is static, so the tests run one at a time.
 using UnityEngine;
 using UnityEngine.Advertisements;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using Xunit;
 
@@ -30,18 +31,20 @@ public class JobTests
         Assert.Equal("moshi2bg san2, cards 0.7/1/0.7", Host.Shown());
     }
 
-    // A release past either end snaps to the end slot.
-    [Fact]
-    public void TdReleasePastEitherEnd()
+    // A release past either end snaps to the end slot, at x = lastSlot for slot 2.
+    static void ReleasePastEitherEnd<T>(float lastSlot) where T : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler, new()
     {
-        var td = Host.Menu<TD>();
-        Host.Drag(td, 400);
-        Assert.Equal(0, td.transform.position.x, 1);
+        var strip = Host.Menu<T>();
+        Host.Drag(strip, 400);
+        Assert.Equal(0, strip.transform.position.x, 1);
         Assert.Equal("moshi1bg san1, cards 1/0.7/0.7", Host.Shown());
-        Host.Drag(td, -1700);
-        Assert.Equal(-1080, td.transform.position.x, 1);
+        Host.Drag(strip, -1700);
+        Assert.Equal(lastSlot, strip.transform.position.x, 1);
         Assert.Equal("moshi3bg san3, cards 0.7/0.7/1", Host.Shown());
     }
+
+    [Fact]
+    public void TdReleasePastEitherEnd() => ReleasePastEitherEnd<TD>(-1080);
 
     [Fact]
     public void Job2_TdTapCentresCardThenLoadsItsScene()
@@ -76,16 +79,7 @@ public class JobTests
     }
 
     [Fact]
-    public void TuodongReleasePastEitherEnd()
-    {
-        var tuo = Host.Menu<tuodong>();
-        Host.Drag(tuo, 400);
-        Assert.Equal(0, tuo.transform.position.x, 1);
-        Assert.Equal("moshi1bg san1, cards 1/0.7/0.7", Host.Shown());
-        Host.Drag(tuo, -1700);
-        Assert.Equal(-1120, tuo.transform.position.x, 1);
-        Assert.Equal("moshi3bg san3, cards 0.7/0.7/1", Host.Shown());
-    }
+    public void TuodongReleasePastEitherEnd() => ReleasePastEitherEnd<tuodong>(-1120);
 
     [Fact]
     public void Job5_TuodongClicksOnlyOnTheLoadingTap()
