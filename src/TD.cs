@@ -125,7 +125,7 @@ public class TD : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandle
 
     public void OnEndDrag(PointerEventData eventdate)
     {
-        float mubiao;
+        int mubiao;
         Vector3 wei = rt.position;
         // A release past either end counts as a release on the end slot.
         wei.x = Mathf.Clamp(wei.x, -juli * 2, 0);
@@ -141,7 +141,7 @@ public class TD : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandle
             }
 
         }
-        a = (int)mubiao;
+        a = mubiao;
         targetpos.x = -juli * mubiao;
     }
 
@@ -157,18 +157,18 @@ public class TD : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandle
         a = i;
         // rt.position lags behind targetpos because of the Lerp, so this test measures where the
         // strip actually is, not where it is heading.
-        if (i == 0&& Vector3.Distance(rt.position, new Vector3((float)0, targetpos.y, targetpos.z)) < 10)
+        if (i == 0 && Vector3.Distance(rt.position, new Vector3(0, targetpos.y, targetpos.z)) < 10)
         {
             SceneManager.LoadScene(2);
             dainji.Play();
 
         }
-        if (i == 1 && Vector3.Distance(rt.position, new Vector3((float)(0 - juli), targetpos.y, targetpos.z)) < 10)
+        if (i == 1 && Vector3.Distance(rt.position, new Vector3(-juli, targetpos.y, targetpos.z)) < 10)
         {
             SceneManager.LoadScene(3);
             dainji.Play();
         }
-        if (i == 2 && Vector3.Distance(rt.position, new Vector3((float)(-juli*2), targetpos.y, targetpos.z)) < 10)
+        if (i == 2 && Vector3.Distance(rt.position, new Vector3(-juli * 2, targetpos.y, targetpos.z)) < 10)
         {
             SceneManager.LoadScene(4);
             dainji.Play();

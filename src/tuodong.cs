@@ -114,7 +114,7 @@ public class tuodong : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragH
 
     public void OnEndDrag(PointerEventData eventdate)
     {
-        float mubiao;
+        int mubiao;
         Vector3 wei = rt.position;
         wei.x = Mathf.Clamp(wei.x, -1120, 0);
         // The slots sit at x = 0, -560 and -1120. For x = -900 the floor gives 1, and the
@@ -128,7 +128,7 @@ public class tuodong : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragH
             }
 
         }
-        a = (int)mubiao;
+        a = mubiao;
         // This assumes the strip's slot 0 is at world x 0, because the snap targets are absolute
         // positions, not offsets from pos.
         targetpos.x = -560 * mubiao;
