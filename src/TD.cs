@@ -102,19 +102,19 @@ public class TD : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandle
             MS3.localScale = new Vector3(1f, 1f, 1f);
         }
     }
-    public void OnBeginDrag(PointerEventData eventdate)
+    public void OnBeginDrag(PointerEventData eventData)
     {
         // The offset keeps the grabbed point under the finger, so the strip does not jump to
         // centre on the touch.
-        if (RectTransformUtility.ScreenPointToWorldPointInRectangle(rt, eventdate.position, eventdate.pressEventCamera, out globalmousepos))
+        if (RectTransformUtility.ScreenPointToWorldPointInRectangle(rt, eventData.position, eventData.pressEventCamera, out globalmousepos))
         {
             offset = globalmousepos - rt.position;
         }
     }
 
-    public void OnDrag(PointerEventData eventdate)
+    public void OnDrag(PointerEventData eventData)
     {
-        if (RectTransformUtility.ScreenPointToWorldPointInRectangle(rt, eventdate.position, eventdate.pressEventCamera, out globalmousepos))
+        if (RectTransformUtility.ScreenPointToWorldPointInRectangle(rt, eventData.position, eventData.pressEventCamera, out globalmousepos))
         {
             targetpos = globalmousepos - offset;
             // The strip is held at its starting height, so dragging only moves it sideways.
@@ -123,7 +123,7 @@ public class TD : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandle
     }
 
 
-    public void OnEndDrag(PointerEventData eventdate)
+    public void OnEndDrag(PointerEventData eventData)
     {
         int mubiao;
         Vector3 wei = rt.position;

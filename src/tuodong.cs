@@ -94,17 +94,17 @@ public class tuodong : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragH
             MS3.localScale = new Vector3(1f, 1f, 1f);
         }
     }
-    public void OnBeginDrag(PointerEventData eventdate)
+    public void OnBeginDrag(PointerEventData eventData)
     {
-        if (RectTransformUtility.ScreenPointToWorldPointInRectangle(rt, eventdate.position, eventdate.pressEventCamera, out globalmousepos))
+        if (RectTransformUtility.ScreenPointToWorldPointInRectangle(rt, eventData.position, eventData.pressEventCamera, out globalmousepos))
         {
             offset = globalmousepos - rt.position;
         }
     }
 
-    public void OnDrag(PointerEventData eventdate)
+    public void OnDrag(PointerEventData eventData)
     {
-        if (RectTransformUtility.ScreenPointToWorldPointInRectangle(rt, eventdate.position, eventdate.pressEventCamera, out globalmousepos))
+        if (RectTransformUtility.ScreenPointToWorldPointInRectangle(rt, eventData.position, eventData.pressEventCamera, out globalmousepos))
         {
             targetpos = globalmousepos - offset;
             targetpos.y = pos.y;
@@ -112,7 +112,7 @@ public class tuodong : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragH
     }
 
 
-    public void OnEndDrag(PointerEventData eventdate)
+    public void OnEndDrag(PointerEventData eventData)
     {
         int mubiao;
         Vector3 wei = rt.position;
