@@ -4,7 +4,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Swipe strip for the three modes, with the slot width taken from the camera. Index a (0 to 2)
+/// Swipe strip for the three modes, with the slot width taken from the camera. Index moshi (0 to 2)
 /// picks which background, marker and enlarged card Update shows.
 /// </summary>
 public class TD : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
@@ -29,7 +29,7 @@ public class TD : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandle
     int juli;
 
     AudioSource dainji;
-    int a;
+    int moshi;
     // Use this for initialization
     void Start()
     {
@@ -64,7 +64,7 @@ public class TD : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandle
         // Each frame moves 15% of the remaining distance, so the strip eases into place and only
         // approaches targetpos without ever landing exactly on it.
         rt.position = Vector3.Lerp(rt.position, targetpos, 0.15f);
-        if(a==0)
+        if(moshi==0)
         {
             bg1.SetActive(true);
             bg2.SetActive(false);
@@ -77,7 +77,7 @@ public class TD : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandle
             MS3.localScale = new Vector3(0.7f, 0.7f, 0.7f);
 
         }
-        else if(a==1)
+        else if(moshi==1)
         {
             bg1.SetActive(false);
             bg2.SetActive(true);
@@ -89,7 +89,7 @@ public class TD : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandle
             MS2.localScale = new Vector3(1f, 1f, 1f);
             MS3.localScale = new Vector3(0.7f, 0.7f, 0.7f);
         }
-        else if(a==2)
+        else if(moshi==2)
         {
             bg1.SetActive(false);
             bg2.SetActive(false);
@@ -141,7 +141,7 @@ public class TD : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandle
             }
 
         }
-        a = mubiao;
+        moshi = mubiao;
         targetpos.x = -juli * mubiao;
     }
 
@@ -154,7 +154,7 @@ public class TD : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandle
         dainji.Play();
         targetpos.x = -juli * i;
         targetpos.y = pos.y;
-        a = i;
+        moshi = i;
         // rt.position lags behind targetpos because of the Lerp, so this test measures where the
         // strip actually is, not where it is heading.
         if (i == 0 && Vector3.Distance(rt.position, new Vector3(0, targetpos.y, targetpos.z)) < 10)

@@ -27,7 +27,7 @@ public class tuodong : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragH
     public Sprite a1;
     public Sprite a2;
     AudioSource dainji;
-    int a;
+    int moshi;
     // Use this for initialization
     void Start()
     {
@@ -56,7 +56,7 @@ public class tuodong : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragH
         }
 
         rt.position = Vector3.Lerp(rt.position, targetpos, 0.15f);
-        if (a == 0)
+        if (moshi == 0)
         {
             bg1.SetActive(true);
             bg2.SetActive(false);
@@ -69,7 +69,7 @@ public class tuodong : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragH
             MS3.localScale = new Vector3(0.7f, 0.7f, 0.7f);
 
         }
-        else if (a == 1)
+        else if (moshi == 1)
         {
             bg1.SetActive(false);
             bg2.SetActive(true);
@@ -81,7 +81,7 @@ public class tuodong : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragH
             MS2.localScale = new Vector3(1f, 1f, 1f);
             MS3.localScale = new Vector3(0.7f, 0.7f, 0.7f);
         }
-        else if (a == 2)
+        else if (moshi == 2)
         {
             bg1.SetActive(false);
             bg2.SetActive(false);
@@ -128,7 +128,7 @@ public class tuodong : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragH
             }
 
         }
-        a = mubiao;
+        moshi = mubiao;
         // This assumes the strip's slot 0 is at world x 0, because the snap targets are absolute
         // positions, not offsets from pos.
         targetpos.x = -560 * mubiao;
@@ -143,7 +143,7 @@ public class tuodong : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragH
         // Unlike TD, there is no click sound here. Sound plays only on the tap that loads a scene.
         targetpos.x = -560 * i;
         targetpos.y = pos.y;
-        a = i;
+        moshi = i;
         if (i == 0 && Vector3.Distance(rt.position, new Vector3(0, targetpos.y, targetpos.z)) < 100)
         {
             SceneManager.LoadScene(2);
